@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class mainmenu : MonoBehaviour {
+
+	void Start () 
+	{
+  
+	}
+	
+	void Update () {
+	
+	}
+	
+	
+}
