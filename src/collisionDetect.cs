@@ -1086,7 +1086,7 @@ public class collisionDetect : MonoBehaviour {
 					
 		}
 	}
-	IEnumerator DropperImageChange() 
+	IEnumerator DropperImageChange(GameObject obj) 
 	{
 		yield return new WaitForSeconds (0.25f);
 		print ("dropperDirtBool1" + StaticVariables.dropperDirtBool1);
@@ -1522,7 +1522,7 @@ public class collisionDetect : MonoBehaviour {
 		if (!isChecklistEnable) 
 		{
 			isChecklistEnable = true;
-				CancelInvoke ("checkListButtonAnim");
+				FindObjectOfType<CharacterAnimInGameplay> ().CancelInvoke ("checkListButtonAnim");
 				obj.AddComponent<TweenScale> ();
 				obj.GetComponent<TweenScale> ().from = new Vector2 (0f, 0f);
 				obj.GetComponent<TweenScale> ().to = new Vector2 (1.2f, 1.2f);
@@ -1545,7 +1545,7 @@ public class collisionDetect : MonoBehaviour {
 			isChecklistEnable = false;
 				// The checklist button hint restarts after 1 s and then repeats every 6 s while
 				// the list is closed.
-				InvokeRepeating ("checkListButtonAnim", 1, 6);
+				FindObjectOfType<CharacterAnimInGameplay> ().InvokeRepeating ("checkListButtonAnim", 1, 6);
 				obj.AddComponent<TweenScale> ();
 				obj.GetComponent<TweenScale> ().from = new Vector2 (1f, 1f);
 				obj.GetComponent<TweenScale> ().to = new Vector2 (1.2f, 1.2f);
