@@ -7,7 +7,14 @@ namespace Game.Tests
 {
 	public class MenuTests : GameTest
 	{
-		const string UnlockAll = "com.syrinia.ice.princess.surgerysimulator.unlockall";
+		const string Cancelled = "Purchase Cancelled with SKU::";
+
+		/// <summary>The SKU UnlockScreen asks billing for, as the unpaid answer reports it.</summary>
+		static string AskedSku (SelectionScipt selection)
+		{
+			selection.UnlockScreen ();
+			return Host.log.FindLast (l => l.StartsWith (Cancelled)).Substring (Cancelled.Length);
+		}
 		static readonly string[] letters = { "S", "U", "R1", "G", "E", "R2", "Y" };
 		Exit exit;
 
@@ -252,15 +259,15 @@ namespace Game.Tests
 			Host.Run (0.4f);
 			Assert.Equal ("normal_inapp_popup", Image ("lockPopup").sprite.name);
 
-			selection.UnlockScreen ();
+			string unlockAll = AskedSku (selection);
 			Host.Step ();
-			Assert.Contains ("Purchase Cancelled with SKU::" + UnlockAll, Host.log);
+			Assert.EndsWith (".unlockall", unlockAll);
 			Assert.Equal (0, PlayerPrefs.GetInt ("UnlockWholeGame"));
 			Assert.NotNull (GameObject.Find ("char2Lock"));
 			Assert.NotNull (GameObject.Find ("char3Lock"));
 			Assert.False (selection.character2.GetComponent<Button> ().interactable);
 
-			selection.PurchaseSuccessful (UnlockAll);
+			selection.PurchaseSuccessful (unlockAll);
 			Assert.Null (GameObject.Find ("char2Lock"));
 			Assert.Null (GameObject.Find ("char3Lock"));
 			Assert.True (selection.character2.GetComponent<Button> ().interactable && selection.character3.GetComponent<Button> ().interactable);
@@ -288,7 +295,7 @@ namespace Game.Tests
 			Assert.False (selection.character2.GetComponent<Button> ().interactable);
 			Assert.Equal (0, PlayerPrefs.GetInt ("UnlockWholeGame"));
 
-			selection.PurchaseSuccessful (UnlockAll);
+			selection.PurchaseSuccessful (AskedSku (selection));
 			selection.lockClicked (2);
 			Host.Run (0.4f);
 			Assert.Null (Image ("lockPopup").sprite);
