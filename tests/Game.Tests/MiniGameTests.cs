@@ -159,7 +159,7 @@ namespace Game.Tests
 			StaticVariables.MiniGameCallFrom = 2;
 			buttons.HomeButton ();
 			Host.Step ();
-			Assert.Equal ("StoryScene", Application.loadedLevelName);
+			Assert.Equal (2, Application.loadedLevel);
 			Assert.Equal (0, StaticVariables.MiniGameCallFrom);
 		}
 
