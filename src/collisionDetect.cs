@@ -1468,8 +1468,6 @@ public class collisionDetect : MonoBehaviour {
 		PlayerPrefs.SetInt ("TotalCoins",PlayerPrefs.GetInt ("TotalCoins") + 20);
 		GameObject.Find ("coinsQuantity").GetComponent<Text> ().text = string.Format("{0:00}", PlayerPrefs.GetInt ("TotalCoins"));
 		StartCoroutine("CoinsRewardAnim",GameObject.Find("20Coins").gameObject);
-		PlayerPrefs.SetInt ("TotalCoins",PlayerPrefs.GetInt ("TotalCoins") + 20);
-		GameObject.Find ("coinsQuantity").GetComponent<Text> ().text = string.Format("{0:00}", PlayerPrefs.GetInt ("TotalCoins"));
 		GameObject.Find("SyrupButton").GetComponent<Image>().sprite = Resources.Load<Sprite> ("GamePlay1/button-syrup");
 		// After 3 s all tool buttons and their children are hidden. The final scene loads 0.5 s
 		// later.

@@ -276,6 +276,7 @@ namespace Game.Tests
 			Host.Run (2.4f);
 			Assert.True (Image ("star12").enabled);
 			Assert.True (Image ("syrupTick").enabled);
+			Assert.Equal (100, PlayerPrefs.GetInt ("TotalCoins"));
 			Assert.True (Host.RunUntil (() => Application.loadedLevelName == "FinalScreen", 3.6f));
 			Assert.Equal ("", Errors ());
 		}
