@@ -12,20 +12,14 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
 		public bool useGravity = true;
-		public bool isKinematic;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
-		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
+		/// <summary>A force on a body of mass 1, over one physics step.</summary>
+		public void AddForce (Vector3 force, ForceMode mode)
 		{
-			switch (mode) {
-			case ForceMode.Force: velocity += force * (Time.fixedDeltaTime / mass); break;
-			case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-			case ForceMode.Impulse: velocity += force / mass; break;
-			default: velocity += force; break;
-			}
+			velocity += force * Time.fixedDeltaTime;
 		}
 	}
 
@@ -43,7 +37,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Rigidbody rigidbody { get; private set; }
-		public GameObject gameObject { get { return rigidbody ? rigidbody.gameObject : null; } }
 
 		public Collision (Rigidbody rigidbody) { this.rigidbody = rigidbody; }
 	}
@@ -86,7 +79,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Host.objects.ToArray ()) {
 				Rigidbody body = go.GetComponent<Rigidbody> ();
-				if (body == null || body.isKinematic || !go.activeInHierarchy) continue;
+				if (body == null || !go.activeInHierarchy) continue;
 				if (body.useGravity) body.velocity += gravity * dt;
 				body.position += body.velocity * dt;
 			}

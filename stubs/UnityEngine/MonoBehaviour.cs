@@ -66,8 +66,6 @@ namespace UnityEngine
 		/// As in Unity, stops only the coroutines started by that name.
 		/// </summary>
 		public void StopCoroutine (string methodName) { coroutines.RemoveAll (c => c.methodName == methodName); }
-		public void StopCoroutine (IEnumerator routine) { coroutines.RemoveAll (c => c.routine == routine); }
-		public void StopAllCoroutines () { coroutines.Clear (); }
 
 		public void Invoke (string methodName, float time) { InvokeRepeating (methodName, time, 0f); }
 
@@ -78,7 +76,6 @@ namespace UnityEngine
 
 		public void CancelInvoke () { invocations.Clear (); }
 		public void CancelInvoke (string methodName) { invocations.RemoveAll (i => i.methodName == methodName); }
-		public bool IsInvoking (string methodName) { return invocations.Exists (i => i.methodName == methodName); }
 
 		public static void print (object message) { Debug.Log (message); }
 	}

@@ -54,8 +54,6 @@ namespace UnityEngine
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject (string name, params Type[] types)
 		{
 			this.name = name;
@@ -142,7 +140,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-		public bool CompareTag (string t) { return gameObject.tag == t; }
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 		public void SendMessage (string methodName, object value = null) { gameObject.SendMessage (methodName, value); }
 	}
@@ -195,12 +192,8 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
-		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler (value); } }
-
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children[index]; }
-
-		public void SetParent (Transform p) { parent = p; }
 
 		public void SetAsLastSibling ()
 		{
@@ -217,7 +210,6 @@ namespace UnityEngine
 		}
 
 		public void Translate (float x, float y, float z) { localPosition += new Vector3 (x, y, z); }
-		public void Translate (Vector3 v) { localPosition += v; }
 	}
 
 	/// <summary>

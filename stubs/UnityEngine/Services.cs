@@ -34,7 +34,7 @@ namespace UnityEngine
 
 	public enum ForceMode
 	{
-		Force, Acceleration, Impulse, VelocityChange
+		Force
 	}
 
 	/// <summary>The device, as the host sets it for a frame (Host.PressKey, SetAxis, acceleration, mousePosition).</summary>
