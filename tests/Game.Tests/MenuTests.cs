@@ -15,6 +15,7 @@ namespace Game.Tests
 			selection.UnlockScreen ();
 			return Host.log.FindLast (l => l.StartsWith (Cancelled)).Substring (Cancelled.Length);
 		}
+
 		static readonly string[] letters = { "S", "U", "R1", "G", "E", "R2", "Y" };
 		Exit exit;
 
