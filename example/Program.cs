@@ -21,7 +21,9 @@ static class Program
 		Application.companyName = "Example Studio";
 
 		new GameObject ("AdsController", typeof (AdsController));
-		AudioSource sounds = new GameObject ("SoundEffects", typeof (AudioSource), typeof (SoundEffectPlay)).GetComponent<AudioSource> ();
+		GameObject effects = new GameObject ("SoundEffects", typeof (AudioSource), typeof (SoundEffectPlay));
+		effects.GetComponent<SoundEffectPlay> ().XrayButton = new AudioClip { name = "click" };
+		AudioSource sounds = effects.GetComponent<AudioSource> ();
 		new GameObject ("BackgroundMusic", typeof (AudioSource), typeof (DontDestroySound));
 		Host.Step ();
 
