@@ -281,6 +281,12 @@ namespace UnityEngine
 			return true;
 		}
 
+		internal static bool TakesValue (Component target, string methodName)
+		{
+			MethodInfo m = Find (target.GetType (), methodName, true);
+			return m != null && m.GetParameters ().Length == 1;
+		}
+
 		/// <summary>Calls a method by name (public or private), passing value only when it takes one.</summary>
 		internal static object Invoke (Component target, string methodName, object value)
 		{

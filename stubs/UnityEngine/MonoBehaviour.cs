@@ -40,8 +40,13 @@ namespace UnityEngine
 		public Coroutine StartCoroutine (IEnumerator routine) { return Begin (routine, null); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
 
+		/// <summary>As in Unity, a value given to a coroutine that takes none fails to start it.</summary>
 		public Coroutine StartCoroutine (string methodName, object value)
 		{
+			if (value != null && !Host.TakesValue (this, methodName)) {
+				Debug.LogError ("Failed to call function " + methodName + " of class " + GetType ().Name + ": it takes no parameter");
+				return null;
+			}
 			IEnumerator routine = Host.Invoke (this, methodName, value) as IEnumerator;
 			if (routine == null) {
 				Debug.LogError ("Coroutine '" + methodName + "' couldn't be started!");
