@@ -83,6 +83,8 @@ namespace UnityEngine
 			a %= 360f;
 			return a < 0f ? a + 360f : a;
 		}
+
+		public override string ToString () { return euler.ToString (); }
 	}
 
 	public struct Rect
@@ -101,5 +103,10 @@ namespace UnityEngine
 		public static bool operator != (Rect a, Rect b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Rect && this == (Rect)o; }
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () ^ width.GetHashCode () ^ height.GetHashCode (); }
+
+		public override string ToString ()
+		{
+			return string.Format (CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
+		}
 	}
 }
