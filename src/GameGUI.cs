@@ -15,6 +15,7 @@ public class GameGUI : MonoBehaviour {
 	bool gameOver;
 
 	void Start () {
+		Playermovement.coins = 0;
 		highest = Playermovement.PP.transform.position.y;
 	}
 

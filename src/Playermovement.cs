@@ -75,7 +75,7 @@ public class Playermovement : MonoBehaviour {
 	
 	void  CollectCoin (Collider coinCollider)
 	{
-		// coins is static, so it is not reset when the scene reloads.
+		// coins is static; GameGUI sets it back to 0 when a run starts.
 		coins++;
 		print("CoinsPlayerMove" + coins);
 		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")+1);

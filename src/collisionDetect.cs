@@ -691,7 +691,7 @@ public class collisionDetect : MonoBehaviour {
 		}
 		else if (collisionObject.name == "bandage1" || collisionObject.name == "bandage2" || collisionObject.name == "bandage3")
 		{
-			if (this.gameObject.name == "bandageColl1") 
+			if (this.gameObject.name == "bandageColl1" || this.gameObject.name == "bandageColl2" || this.gameObject.name == "bandageColl3") 
 			{
 				print (collisionObject.name);
 				MSState.audioClipSound (3, 0);

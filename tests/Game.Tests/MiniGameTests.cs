@@ -76,11 +76,8 @@ namespace Game.Tests
 			Host.Step (2);
 			Assert.Equal (-9.25f, player.transform.position.x, 3);
 
-			GameObject coin = new GameObject ("Coin", typeof (Collider));
-			coin.tag = "Coin";
-			coin.transform.position = new Vector3 (50, 0, 0);
 			PlayerPrefs.SetInt ("TotalCoins", 5);
-			player.SendMessage ("OnTriggerEnter", coin.GetComponent<Collider> ());
+			Collect ();
 			Host.Step ();
 			Assert.Null (GameObject.Find ("Coin"));
 			Assert.Equal (6, PlayerPrefs.GetInt ("TotalCoins"));
@@ -98,6 +95,36 @@ namespace Game.Tests
 			Host.Step ();
 			Assert.Equal ("Jumpgame", Application.loadedLevelName);
 			Assert.Equal ("", Errors ());
+		}
+
+		/// <summary>The player's trigger enters a coin placed away from the platforms.</summary>
+		void Collect ()
+		{
+			GameObject coin = new GameObject ("Coin", typeof (Collider));
+			coin.tag = "Coin";
+			coin.transform.position = new Vector3 (50, 0, 0);
+			player.SendMessage ("OnTriggerEnter", coin.GetComponent<Collider> ());
+		}
+
+		[Fact]
+		public void JumpReplayCountsOnlyItsOwnCoins ()
+		{
+			OpenJumpgame ();
+			for (int i = 0; i < 3; i++) Collect ();
+			platform.SetActive (false);
+			Assert.True (Host.RunUntil (() => panel.activeSelf, 3f));
+			Assert.Equal (3, PlayerPrefs.GetInt ("BestScorePlatforms"));
+
+			buttons.ReplayGame ();
+			Host.Step ();
+			OpenJumpgame ();
+			Assert.Equal ("00", Shown ("ScoreText"));
+			Collect ();
+			platform.SetActive (false);
+			Assert.True (Host.RunUntil (() => panel.activeSelf, 3f));
+			Assert.Equal ("01", Shown ("ScoreText"));
+			Assert.Equal (3, PlayerPrefs.GetInt ("BestScorePlatforms"));
+			Assert.Equal (4, PlayerPrefs.GetInt ("TotalCoins"));
 		}
 
 		[Fact]

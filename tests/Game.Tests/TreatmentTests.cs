@@ -282,6 +282,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PatientThreesBandageGoesOnHerOwnCollider ()
+		{
+			StaticVariables.CharacterSelect = 3;
+			OpenTreatment ();
+			Objects ("char_3_sad char_3_smile char_3_eyeclose");
+			Host.Run (0.2f);
+			GameObject.Find ("BandageButton").tag = "Untagged";   // as the stitches leave it
+			Use ("BandageButton", "bandage1", "bandageColl3");
+			Assert.Equal (new Vector3 (-87, -158.4f, 0), Rect ("bandage1").localPosition);
+			Assert.True (Image ("star8").enabled);
+			Assert.Equal (20, PlayerPrefs.GetInt ("TotalCoins"));
+			Assert.Equal ("NotMove", GameObject.Find ("SyrupButton").tag);
+			Host.Run (2.1f);
+			Assert.Equal ("Untagged", GameObject.Find ("SyrupButton").tag);
+			Assert.Equal ("", Errors ());
+		}
+
+		[Fact]
 		public void InjectionWaitsForTheNeedleAndReplaysUnlockNothing ()
 		{
 			OpenTreatment ();
