@@ -181,11 +181,12 @@ public class CollisionCheck : MonoBehaviour
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-127f, 308, 0f);
 			
-				// A fresh TweenPosition is added on every stitch. GetComponent then returns the
-				// first one on the object, which may not be the one just added. The tween is
+				// A TweenPosition is added only when the needle has none, so every stitch drives
+				// the one tween that GetComponent returns. The tween is
 				// disabled while from/to are set so it does not start with stale endpoints, then
 				// re-enabled so it ping-pongs across the wound.
-				collider.gameObject.AddComponent<TweenPosition> ();
+				if (collider.gameObject.GetComponent<TweenPosition> () == null)
+					collider.gameObject.AddComponent<TweenPosition> ();
 				collider.gameObject.GetComponent<TweenPosition> ().enabled = false;
 				collider.gameObject.GetComponent<TweenPosition> ().from = new Vector3 (-127f, 308, 0f);
 				collider.gameObject.GetComponent<TweenPosition> ().to = new Vector3 (27f, 308, 0f);
@@ -206,7 +207,8 @@ public class CollisionCheck : MonoBehaviour
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-128, 150, 0f);
 			
-				collider.gameObject.AddComponent<TweenPosition> ();
+				if (collider.gameObject.GetComponent<TweenPosition> () == null)
+					collider.gameObject.AddComponent<TweenPosition> ();
 				collider.gameObject.GetComponent<TweenPosition> ().enabled = false;
 				collider.gameObject.GetComponent<TweenPosition> ().from = new Vector3 (-131, 146, 0f);
 				collider.gameObject.GetComponent<TweenPosition> ().to = new Vector3 (31, 146, 0f);
@@ -227,7 +229,8 @@ public class CollisionCheck : MonoBehaviour
 				// The start position is shared with stitch 2, but the tween's "from" then places
 				// the needle on row y = 6.
 				collider.transform.localPosition = new Vector3 (-128, 150, 0f);
-				collider.gameObject.AddComponent<TweenPosition> ();
+				if (collider.gameObject.GetComponent<TweenPosition> () == null)
+					collider.gameObject.AddComponent<TweenPosition> ();
 				collider.gameObject.GetComponent<TweenPosition> ().enabled = false;
 				collider.gameObject.GetComponent<TweenPosition> ().from = new Vector3 (-130, 6, 0f);
 				collider.gameObject.GetComponent<TweenPosition> ().to = new Vector3 (35, 6, 0f);
@@ -248,7 +251,8 @@ public class CollisionCheck : MonoBehaviour
 			
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-128, 150, 0f);
-				collider.gameObject.AddComponent<TweenPosition> ();
+				if (collider.gameObject.GetComponent<TweenPosition> () == null)
+					collider.gameObject.AddComponent<TweenPosition> ();
 				collider.gameObject.GetComponent<TweenPosition> ().enabled = false;
 				collider.gameObject.GetComponent<TweenPosition> ().from = new Vector3 (-126, -129, 0f);
 				collider.gameObject.GetComponent<TweenPosition> ().to = new Vector3 (64, -129, 0f);

@@ -25,7 +25,7 @@ public class Pause : MonoBehaviour {
 		// Makes Exit's No button close without resuming time.
 		Exit.stopExitPopUp = true;
 		pausePopupParent.SetActive (true);
-		StartCoroutine (PausePopupEnableDelay());		
+		StartCoroutine ("PausePopupEnableDelay");		
 	}
 
 	IEnumerator PausePopupEnableDelay()
@@ -39,6 +39,8 @@ public class Pause : MonoBehaviour {
 	public void ResumeClick()
 	{
 		Exit.stopExitPopUp = false;
+		// A freeze still pending from PauseClicked would stop time again after this resume.
+		StopCoroutine ("PausePopupEnableDelay");
 		// Time is restored first, or the scaled wait below would never finish.
 		Time.timeScale = 1f;
         iTween.ScaleTo(popup.gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.2f, "islocal", true, "easetype", iTween.EaseType.linear, "ignoreTimeScale", true));

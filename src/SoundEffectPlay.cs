@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class SoundEffectPlay : MonoBehaviour {
 
@@ -32,9 +33,15 @@ public class SoundEffectPlay : MonoBehaviour {
 
 
 	public void audioClipSound(int no , float delay){
-		number = no;
-		Invoke("audioplaysound",delay);
+		// Each request waits with its own clip number, so a later request can't replace it.
+		StartCoroutine(audioClipSoundDelay(no, delay));
 		}
+
+	IEnumerator audioClipSoundDelay(int no, float delay){
+		yield return new WaitForSeconds(delay);
+		number = no;
+		audioplaysound();
+	}
 
 	public void audioplaysound(){
 		if (PlayerPrefs.GetInt("Sound") == 0) {

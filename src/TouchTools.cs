@@ -584,8 +584,9 @@ public class TouchTools : MonoBehaviour {
 				imageToMove.GetComponent<Image>().enabled = false;
 				image.GetComponent<Image>().sprite=Resources.Load<Sprite>("GamePlay1/button--tweezer");
 				// A TweenScale was added to this button just above, but only when tweenDestroy was
-				// true. If it was false, GetComponent here can return null.
-				image.GetComponent<TweenScale>().PlayForward();
+				// true. If it was false, the button has none and does not bounce.
+				if (image.GetComponent<TweenScale>() != null)
+					image.GetComponent<TweenScale>().PlayForward();
 
 
 		} else if (image.name == "CottonButton" && image.gameObject.tag!="NotMove") {

@@ -52,21 +52,21 @@ namespace Game.Tests
 			Assert.Equal (new Vector3 (57, 33, 0), splash.rateUs.transform.localPosition);
 			Assert.Equal (1f, splash.logo.transform.localScale.x, 3);
 
-			splash.PlayClicked ();
-			Host.Step ();
-			Assert.True (splash.loading.activeSelf);
-			Assert.Equal ("PlayOneShot ", GameObject.Find ("SoundEffects").GetComponent<AudioSource> ().played[0]);
-			Host.Run (1.45f);
-			Assert.Equal (new[] { 0 }, ConsoliAds.Instance.shown);
-			Host.Run (0.1f);
-			Assert.Equal (new[] { 0, 1 }, ConsoliAds.Instance.shown);
-			Assert.True (Host.RunUntil (() => Application.loadedLevelName == "SelectionScene", 1.1f));
-
 			splash.MoreClicked ();
 			splash.RateClicked ();
 			splash.PrivacyClicked ();
 			Assert.Equal (3, Host.openedUrls.Count);
 			Assert.Contains ("com.example.app", Host.openedUrls[1]);
+
+			splash.PlayClicked ();
+			Host.Step ();
+			Assert.True (splash.loading.activeSelf);
+			Assert.Equal (new[] { "PlayOneShot ", "PlayOneShot ", "PlayOneShot " }, GameObject.Find ("SoundEffects").GetComponent<AudioSource> ().played);
+			Host.Run (1.45f);
+			Assert.Equal (new[] { 0 }, ConsoliAds.Instance.shown);
+			Host.Run (0.1f);
+			Assert.Equal (new[] { 0, 1 }, ConsoliAds.Instance.shown);
+			Assert.True (Host.RunUntil (() => Application.loadedLevelName == "SelectionScene", 1.1f));
 			Assert.Equal ("", Errors ());
 		}
 

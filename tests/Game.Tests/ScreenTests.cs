@@ -210,6 +210,13 @@ namespace Game.Tests
 			Assert.False (pause.pausePopupParent.activeSelf);
 
 			pause.PauseClicked ();
+			Host.Run (0.1f);
+			pause.ResumeClick ();
+			Host.Run (0.6f);
+			Assert.Equal (1f, Time.timeScale);
+			Assert.False (pause.pausePopupParent.activeSelf);
+
+			pause.PauseClicked ();
 			Host.Run (0.3f);
 			pause.Home ();
 			Host.Step ();
@@ -287,14 +294,15 @@ namespace Game.Tests
 			foreach (string clip in clips) typeof (SoundEffectPlay).GetField (clip).SetValue (sound, new AudioClip { name = clip });
 			List<string> played = effects.GetComponent<AudioSource> ().played;
 			sound.audioClipSound (3, 0.5f);
+			sound.audioClipSound (5, 0.2f);
 			Host.Run (0.45f);
-			Assert.Empty (played);
+			Assert.Equal (new[] { "PlayOneShot HeartBeat" }, played);
 			Host.Run (0.1f);
-			Assert.Equal (new[] { "PlayOneShot Saniplast" }, played);
+			Assert.Equal (new[] { "PlayOneShot HeartBeat", "PlayOneShot Saniplast" }, played);
 			for (int n = 0; n < clips.Length; n++) {
 				sound.audioClipSound (n, 0f);
 				Host.Step ();
-				Assert.Equal ("PlayOneShot " + clips[n], played[n + 1]);
+				Assert.Equal ("PlayOneShot " + clips[n], played[n + 2]);
 			}
 
 			Application.LoadLevel ("StoryScene");

@@ -239,10 +239,13 @@ namespace Game.Tests
 			Assert.False (O ("ThirdScreen").activeSelf || O ("trayItems").activeSelf || Shown ("dropper"));
 			Assert.True (O ("needle").GetComponent<TweenPosition> ().enabled);
 
+			float[] rows = { 308, 146, 6, -129 };
 			for (int stitch = 1; stitch <= 4; stitch++) {
 				Trigger ("needle", "stichCollider" + stitch);
 				Assert.Equal ("NotMove", O ("needle").tag);
-				Host.Run (1.1f);
+				Host.Run (0.3f);
+				Assert.Equal (rows[stitch - 1], O ("needle").transform.localPosition.y);
+				Host.Run (0.8f);
 				Assert.True (Shown ("Stich" + stitch));
 			}
 			Assert.True (O ("SurgeryPanel").activeSelf);
