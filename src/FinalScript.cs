@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,15 +30,11 @@ public class FinalScript : MonoBehaviour
 
 	private float wordsPerSecond = 2f;
 
-	public FinalScript()
-	{
-	}
-
 	private void Start()
 	{
 		// Sprites _1 to _5 in each princess folder are body, closed eyes and three lip frames,
 		// picked by StaticVariables.CharacterSelect.
-		this.character.GetComponent<Image>().sprite 
+		character.GetComponent<Image>().sprite 
 			= Resources.Load<Sprite>("5- final screen/princess_" + StaticVariables.CharacterSelect + "/final_p_" + StaticVariables.CharacterSelect + "_1");
 		GameObject.Find("eyeClose").GetComponent<Image>().sprite
 			= Resources.Load<Sprite>("5- final screen/princess_" + StaticVariables.CharacterSelect + "/final_p_" + StaticVariables.CharacterSelect + "_2");
@@ -47,7 +42,7 @@ public class FinalScript : MonoBehaviour
 			= Resources.Load<Sprite>("5- final screen/princess_" + StaticVariables.CharacterSelect + "/final_p_" + StaticVariables.CharacterSelect + "_3");
 		// The string overload of StartCoroutine takes one argument, which is how the popup reaches
 		// PopupScaleAnimation.
-		base.StartCoroutine("PopupScaleAnimation", this.popup.gameObject);
+		StartCoroutine("PopupScaleAnimation", popup.gameObject);
 	}
 
 	public void ShowAd(string zone = "")
@@ -56,7 +51,7 @@ public class FinalScript : MonoBehaviour
 
 	public void StartInvokeRepeatingUnity()
 	{
-		base.InvokeRepeating("callUnityAds", 0.1f, 1f);
+		InvokeRepeating("callUnityAds", 0.1f, 1f);
 	}
 
 	public void callUnityAds()
@@ -65,18 +60,18 @@ public class FinalScript : MonoBehaviour
 
 	private void Update()
 	{
-		if (this.textAnimBool)
+		if (textAnimBool)
 		{
 			// The clock runs 8 times real time, so with wordsPerSecond at 2 GetWords gets 16 per
 			// second: 1 real second shows 16 characters.
-			this.timeElapsed += Time.deltaTime * 8f;
-			GameObject.Find("finalText").GetComponent<Text>().text = this.GetWords(this.fullText, this.timeElapsed * this.wordsPerSecond);
+			timeElapsed += Time.deltaTime * 8f;
+			GameObject.Find("finalText").GetComponent<Text>().text = GetWords(fullText, timeElapsed * wordsPerSecond);
 		}
 	}
 
 	public void LipsAnimation()
 	{
-		base.StartCoroutine("LipAnimationStart");
+		StartCoroutine("LipAnimationStart");
 	}
 
 	private IEnumerator LipAnimationStart()
@@ -108,14 +103,14 @@ public class FinalScript : MonoBehaviour
 			{
 				return text.Substring(0, i);
 			}
-			else if (i == text.Length - 1 && !this.nextBool)
+			else if (i == text.Length - 1 && !nextBool)
 			{
-				this.nextBool = true;
+				nextBool = true;
 				// Stops the lip loop started in PopupScaleAnimation.
-				base.CancelInvoke("LipsAnimation");
-				base.StartCoroutine("ReversePopup");
-				base.StartCoroutine("CongratsPopupAnimation");
-				this.particlesEmit.SetActive(true);
+				CancelInvoke("LipsAnimation");
+				StartCoroutine("ReversePopup");
+				StartCoroutine("CongratsPopupAnimation");
+				particlesEmit.SetActive(true);
 			}
 		}
 		return text;
@@ -125,9 +120,9 @@ public class FinalScript : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1.5f);
 		// Reverses the tweens PopupScaleAnimation added, so that coroutine must have run first.
-		this.popup.GetComponent<TweenPosition>().PlayReverse();
-		this.popup.GetComponent<TweenScale>().PlayReverse();
-		base.Invoke("StartInvokeRepeatingUnity", 1f);
+		popup.GetComponent<TweenPosition>().PlayReverse();
+		popup.GetComponent<TweenScale>().PlayReverse();
+		Invoke("StartInvokeRepeatingUnity", 1f);
 	}
 
 	private IEnumerator PopupScaleAnimation(GameObject obj)
@@ -147,10 +142,10 @@ public class FinalScript : MonoBehaviour
 		obj.GetComponent<TweenPosition>().enabled = true;
 		// Waits past the 0.2 s pop-in before the text and the lip and blink loops start.
 		yield return new WaitForSeconds(0.31f);
-		this.textAnimBool = true;
+		textAnimBool = true;
 		GameObject.Find("Lips").GetComponent<Image>().enabled = true;
-		base.InvokeRepeating("LipsAnimation", 0.5f, 0.6f);
-		base.InvokeRepeating("eyeCloseAnimation", 1f, 3f);
+		InvokeRepeating("LipsAnimation", 0.5f, 0.6f);
+		InvokeRepeating("eyeCloseAnimation", 1f, 3f);
 	}
 
 	private IEnumerator CongratsPopupAnimation()
@@ -161,13 +156,13 @@ public class FinalScript : MonoBehaviour
 		if (PlayerPrefs.GetInt("Char1DonePlaying") == 0)
 		{
 			PlayerPrefs.SetInt("Char1DonePlaying", 1);
-			base.StartCoroutine("LockPopupAnim", GameObject.Find("characterUnlock").gameObject);
+			StartCoroutine("LockPopupAnim", GameObject.Find("characterUnlock").gameObject);
 		}
 	}
 
 	public void eyeCloseAnimation()
 	{
-		base.StartCoroutine("eyeCloseAnimationStart");
+		StartCoroutine("eyeCloseAnimationStart");
 	}
 
 	private IEnumerator eyeCloseAnimationStart()
@@ -180,8 +175,8 @@ public class FinalScript : MonoBehaviour
 
 	public void homeClicked()
 	{
-		this.exit.StopIEnum();
-		base.StartCoroutine(this.LoadSceneIE());
+		exit.StopIEnum();
+		StartCoroutine(LoadSceneIE());
 	}
 
 	/// <summary>
@@ -203,9 +198,9 @@ public class FinalScript : MonoBehaviour
 	private IEnumerator LockPopupAnim(GameObject obj)
 	{
 		yield return new WaitForSeconds(1f);
-		if (!this.isLockClicked)
+		if (!isLockClicked)
 		{
-			this.isLockClicked = true;
+			isLockClicked = true;
 			obj.AddComponent<TweenScale>();
 			obj.GetComponent<TweenScale>().from = new Vector2(0f, 0f);
 			obj.GetComponent<TweenScale>().to = new Vector2(1.2f, 1.2f);
@@ -214,7 +209,7 @@ public class FinalScript : MonoBehaviour
 			yield return new WaitForSeconds(0.15f);
 			// The finished tween is removed so the next AddComponent gives a fresh one that
 			// GetComponent finds.
-			UnityEngine.Object.Destroy(obj.GetComponent<TweenScale>());
+			Destroy(obj.GetComponent<TweenScale>());
 			yield return new WaitForSeconds(0.01f);
 			obj.AddComponent<TweenScale>();
 			obj.GetComponent<TweenScale>().from = new Vector2(1.2f, 1.2f);
@@ -222,27 +217,27 @@ public class FinalScript : MonoBehaviour
 			obj.GetComponent<TweenScale>().duration = 0.05f;
 			obj.GetComponent<TweenScale>().enabled = true;
 			yield return new WaitForSeconds(0.05f);
-			UnityEngine.Object.Destroy(obj.GetComponent<TweenScale>());
+			Destroy(obj.GetComponent<TweenScale>());
 		}
 	}
 
 	public void CrossClicked()
 	{
-		base.StartCoroutine("CrossClickedStart", GameObject.Find("characterUnlock").gameObject);
+		StartCoroutine("CrossClickedStart", GameObject.Find("characterUnlock").gameObject);
 	}
 
 	private IEnumerator CrossClickedStart(GameObject obj)
 	{
-		if (this.isLockClicked)
+		if (isLockClicked)
 		{
-			this.isLockClicked = false;
+			isLockClicked = false;
 			obj.AddComponent<TweenScale>();
 			obj.GetComponent<TweenScale>().from = new Vector2(1f, 1f);
 			obj.GetComponent<TweenScale>().to = new Vector2(1.2f, 1.2f);
 			obj.GetComponent<TweenScale>().duration = 0.05f;
 			obj.GetComponent<TweenScale>().enabled = true;
 			yield return new WaitForSeconds(0.05f);
-			UnityEngine.Object.Destroy(obj.GetComponent<TweenScale>());
+			Destroy(obj.GetComponent<TweenScale>());
 			yield return new WaitForSeconds(0.01f);
 			obj.AddComponent<TweenScale>();
 			obj.GetComponent<TweenScale>().from = new Vector2(1.2f, 1.2f);
@@ -250,7 +245,7 @@ public class FinalScript : MonoBehaviour
 			obj.GetComponent<TweenScale>().duration = 0.15f;
 			obj.GetComponent<TweenScale>().enabled = true;
 			yield return new WaitForSeconds(0.15f);
-			UnityEngine.Object.Destroy(obj.GetComponent<TweenScale>());
+			Destroy(obj.GetComponent<TweenScale>());
 		}
 	}
 }

@@ -9,10 +9,6 @@ public class MainMenuScript : MonoBehaviour
 
 	private SoundEffectPlay MSState;
 
-	public MainMenuScript()
-	{
-	}
-
 	private void Awake()
 	{
 
@@ -20,14 +16,14 @@ public class MainMenuScript : MonoBehaviour
 
 	private void Start()
 	{
-		this.initializeSDK();
+		initializeSDK();
 		SoundEffectPlay component = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
-		this.MSState = component;
-		this.callAds();
+		MSState = component;
+		callAds();
 		// The title pulse begins after 1 s. The ambulance swaps sprites every 0.8 s, at 0.3 s and
 		// 0.6 s into each cycle.
-		base.Invoke("SurgeryAnimation", 1f);
-		base.InvokeRepeating("AmubulanceAnimation", 1f, 0.8f);
+		Invoke("SurgeryAnimation", 1f);
+		InvokeRepeating("AmubulanceAnimation", 1f, 0.8f);
 		// Music pref 0, which is also the value when unset, plays music and 1 pauses it. Other
 		// values leave the source as it is.
 		if (PlayerPrefs.GetInt("Music") == 0)
@@ -89,7 +85,7 @@ public class MainMenuScript : MonoBehaviour
 		GameObject.Find("Y").GetComponent<TweenScale>().delay = 1.8f;
 		GameObject.Find("Y").GetComponent<TweenScale>().duration = 0.3f;
 		GameObject.Find("Y").GetComponent<TweenScale>().enabled = true;
-		GameObject.Find("Y").GetComponent<TweenScale>().AddOnFinished(this.DestroyTween);
+		GameObject.Find("Y").GetComponent<TweenScale>().AddOnFinished(DestroyTween);
 	}
 
 	/// <summary>
@@ -98,19 +94,19 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	private void DestroyTween()
 	{
-		UnityEngine.Object.Destroy(GameObject.Find("S").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("U").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("R1").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("G").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("E").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("R2").GetComponent<TweenScale>());
-		UnityEngine.Object.Destroy(GameObject.Find("Y").GetComponent<TweenScale>());
-		base.Invoke("SurgeryAnimation", 1f);
+		Destroy(GameObject.Find("S").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("U").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("R1").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("G").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("E").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("R2").GetComponent<TweenScale>());
+		Destroy(GameObject.Find("Y").GetComponent<TweenScale>());
+		Invoke("SurgeryAnimation", 1f);
 	}
 
 	private void AmubulanceAnimation()
 	{
-		base.StartCoroutine("AmubulanceAnimationStart");
+		StartCoroutine("AmubulanceAnimationStart");
 	}
 
 	private IEnumerator AmubulanceAnimationStart()
@@ -127,7 +123,7 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	public void destroyAmbullanceTween()
 	{
-		UnityEngine.Object.Destroy(GameObject.Find("AmbulanceObj").GetComponent<TweenPosition>());
+		Destroy(GameObject.Find("AmbulanceObj").GetComponent<TweenPosition>());
 		GameObject.Find("Ambulance").AddComponent<TweenPosition>();
 		GameObject.Find("Ambulance").GetComponent<TweenPosition>().from = new Vector2(0f, 0f);
 		GameObject.Find("Ambulance").GetComponent<TweenPosition>().to = new Vector2(0f, 10f);
@@ -138,12 +134,12 @@ public class MainMenuScript : MonoBehaviour
 
 	public void eyeCloseAnimation1()
 	{
-		base.StartCoroutine("EyesAnim1");
+		StartCoroutine("EyesAnim1");
 	}
 
 	public void eyeCloseAnimation2()
 	{
-		base.StartCoroutine("EyesAnim2");
+		StartCoroutine("EyesAnim2");
 	}
 
 	private IEnumerator EyesAnim1()
@@ -168,25 +164,25 @@ public class MainMenuScript : MonoBehaviour
 
 	public void DestoryTween(GameObject GameObj)
 	{
-		UnityEngine.Object.Destroy(GameObj.GetComponent<TweenPosition>());
+		Destroy(GameObj.GetComponent<TweenPosition>());
 	}
 
 	public void LoadLevelSelection()
 	{
 		// Plays click sound 0 with no delay before leaving.
-		this.MSState.audioClipSound(0, 0f);
+		MSState.audioClipSound(0, 0f);
 		Application.LoadLevel("SelectionScene");
 	}
 
 	public void MoreApps()
 	{
-		this.MSState.audioClipSound(0, 0f);
+		MSState.audioClipSound(0, 0f);
 		Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
 	}
 
 	public void RateApp()
 	{
-		this.MSState.audioClipSound(0, 0f);
+		MSState.audioClipSound(0, 0f);
 		Application.OpenURL(AdNetworkID_Android.RateApp_URL);
 	}
 

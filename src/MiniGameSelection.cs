@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class MiniGameSelection : MonoBehaviour
 {
-	public MiniGameSelection()
-	{
-	}
 	private void Start()
 	{
 	}

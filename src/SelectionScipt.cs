@@ -107,7 +107,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 			GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().duration = 0.2f;
 			GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().delay = 0.4f;
 			GameObject.Find ("SoundButton").GetComponent<TweenPosition> ().enabled = true;
-			GameObject.Find ("SoundButton").GetComponent<TweenPosition>().AddOnFinished(new EventDelegate.Callback(this.settigAnimFinish));
+			GameObject.Find ("SoundButton").GetComponent<TweenPosition>().AddOnFinished(settigAnimFinish);
 		
 		} else {
 			settingClick = true;
@@ -115,7 +115,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 			GameObject.Find ("HomeButton").AddComponent<TweenPosition> ();
 			GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().from = GameObject.Find ("HomeButton").transform.localPosition;
 			GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().to = GameObject.Find ("SettingButton").transform.localPosition;
-			GameObject.Find ("HomeButton").GetComponent<TweenPosition>().AddOnFinished(new EventDelegate.Callback(this.settigAnimFinish));
+			GameObject.Find ("HomeButton").GetComponent<TweenPosition>().AddOnFinished(settigAnimFinish);
 			GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().duration = 0.2f;
 			GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().delay = 0.4f;
 			GameObject.Find ("HomeButton").GetComponent<TweenPosition> ().enabled = true;

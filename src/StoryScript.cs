@@ -55,15 +55,15 @@ public class StoryScript : MonoBehaviour
             timeElapsed += Time.deltaTime * 8f;
             if (StaticVariables.CharacterSelect == 1)
             {
-                GameObject.Find("diseaseText").GetComponent<UnityEngine.UI.Text>().text = GetWords(fullText1, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText1, timeElapsed * wordsPerSecond);
             }
             else if (StaticVariables.CharacterSelect == 2)
             {
-                GameObject.Find("diseaseText").GetComponent<UnityEngine.UI.Text>().text = GetWords(fullText2, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText2, timeElapsed * wordsPerSecond);
             }
             else if (StaticVariables.CharacterSelect == 3)
             {
-                GameObject.Find("diseaseText").GetComponent<UnityEngine.UI.Text>().text = GetWords(fullText3, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText3, timeElapsed * wordsPerSecond);
             }
         }
 
