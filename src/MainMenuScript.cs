@@ -17,8 +17,7 @@ public class MainMenuScript : MonoBehaviour
 	private void Start()
 	{
 		initializeSDK();
-		SoundEffectPlay component = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
-		MSState = component;
+		MSState = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
 		callAds();
 		// The title pulse begins after 1 s. The ambulance swaps sprites every 0.8 s, at 0.3 s and
 		// 0.6 s into each cycle.

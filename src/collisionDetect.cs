@@ -970,9 +970,8 @@ public class collisionDetect : MonoBehaviour {
 				lockScreen.SetActive(true);
 			}
 		}
-		int x = PlayerPrefs.GetInt ("SecondCharSecondGamePlay");
 		print (StaticVariables.CharacterSelect);
-		print (x);
+		print (PlayerPrefs.GetInt ("SecondCharSecondGamePlay"));
 	}
 	IEnumerator laserImageChange(GameObject gObject) 
 	{
