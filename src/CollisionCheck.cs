@@ -21,8 +21,8 @@ public class CollisionCheck : MonoBehaviour
 	/// Sugar counts up from 10 and stops at 88, which takes 78 ticks.
 	/// </summary>
 	private int sugarChk = 10;
-	private AudioSource MSState2;
-	private SoundEffectPlay MSState;
+	private AudioSource soundEffectsSource;
+	private SoundEffectPlay soundEffects;
 	public GameObject ThirdScreen;
 	public GameObject boneLeg;
 	public GameObject boneHand;
@@ -30,11 +30,11 @@ public class CollisionCheck : MonoBehaviour
 
 	void Start ()
 	{
-		// Both components are taken from the same "SoundEffects" object. MSState picks and plays
-		// clips by index, and MSState2 is that object's AudioSource, used to check whether a clip
-		// is still sounding.
-		MSState = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
-		MSState2 = GameObject.Find ("SoundEffects").GetComponent<AudioSource> ();
+		// Both components are taken from the same "SoundEffects" object. soundEffects picks and
+		// plays clips by index, and soundEffectsSource is that object's AudioSource, used to check
+		// whether a clip is still sounding.
+		soundEffects = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
+		soundEffectsSource = GameObject.Find ("SoundEffects").GetComponent<AudioSource> ();
 	}
 
 	void Update ()
@@ -60,9 +60,9 @@ public class CollisionCheck : MonoBehaviour
 			if (this.gameObject.name == "oitment" && !StaticVariables.oitmentBool) {
 				// The clip only restarts when nothing is playing. Repeated trigger entries while
 				// rubbing would otherwise restart the sound on every touch.
-				if (!MSState2.isPlaying) {
-					MSState2.Stop ();				
-					MSState.audioClipSound (8, 0.0f);
+				if (!soundEffectsSource.isPlaying) {
+					soundEffectsSource.Stop ();				
+					soundEffects.audioClipSound (8, 0.0f);
 				}
 
 				// Each cotton entry adds 0.05 alpha, so it takes about 20 separate touches to
@@ -117,7 +117,7 @@ public class CollisionCheck : MonoBehaviour
 			if (this.gameObject.name == "scissor2Collider" && !StaticVariables.scissor1Bool) {
 				GameObject.Find ("AppliedHint").GetComponent<Image> ().enabled = false;
 				StaticVariables.scissor1Bool = true;
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 				GameObject.Find ("ToolHintSurgery").GetComponent<Image> ().enabled = false;
 				GameObject.Find ("ToolHintSurgery").transform.localPosition = new Vector3 (75, -294, 0f);
 				GameObject.Find ("ToolHintSurgery").GetComponent<TweenPosition> ().from = new Vector3 (75, -319, 0f);
@@ -141,7 +141,7 @@ public class CollisionCheck : MonoBehaviour
 			if (this.gameObject.name == "scissor1Collider" && !StaticVariables.scissor2Bool) {
 				GameObject.Find ("AppliedHint").GetComponent<Image> ().enabled = false;
 				StaticVariables.scissor2Bool = true;
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 
 				GameObject.Find ("trayScissor1").tag = "NotMove";
 				GameObject.Find ("scissor1").tag = "NotMove";
@@ -156,7 +156,7 @@ public class CollisionCheck : MonoBehaviour
 		
 			if (this.gameObject.name == "cameraCollider" && !StaticVariables.cameraBool) {
 			
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 				GameObject.Find ("AppliedHint").GetComponent<Image> ().enabled = false;
 				StaticVariables.cameraBool = true;
 				GameObject.Find ("trayCamera").tag = "NotMove";
@@ -177,7 +177,7 @@ public class CollisionCheck : MonoBehaviour
 			
 				StaticVariables.stichBool1 = true;
 				print ("backup1");
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-127f, 308, 0f);
 			
@@ -203,7 +203,7 @@ public class CollisionCheck : MonoBehaviour
 			} else if (this.gameObject.name == "stichCollider2" && !StaticVariables.stichBool2 && StaticVariables.canStich2) {
 			
 				StaticVariables.stichBool2 = true;
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-128, 150, 0f);
 			
@@ -224,7 +224,7 @@ public class CollisionCheck : MonoBehaviour
 			} else if (this.gameObject.name == "stichCollider3" && !StaticVariables.stichBool3 && StaticVariables.canStich3) {
 			
 				StaticVariables.stichBool3 = true;
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 				collider.gameObject.tag = "NotMove";
 				// The start position is shared with stitch 2, but the tween's "from" then places
 				// the needle on row y = 6.
@@ -247,7 +247,7 @@ public class CollisionCheck : MonoBehaviour
 			} else if (this.gameObject.name == "stichCollider4" && !StaticVariables.stichBool4 && StaticVariables.canStich4) {
 			
 				StaticVariables.stichBool4 = true;
-				MSState.audioClipSound (9, 0.0f);
+				soundEffects.audioClipSound (9, 0.0f);
 			
 				collider.gameObject.tag = "NotMove";
 				collider.transform.localPosition = new Vector3 (-128, 150, 0f);
@@ -273,7 +273,7 @@ public class CollisionCheck : MonoBehaviour
 		// boneNSurgery flag, and clampHandle enables the next bone's collider.
 		if (collider.name == "Tool1clamp" && this.gameObject.name == "bone1" && !StaticVariables.bone1Surgery) {
 		
-			MSState.audioClipSound (13, 0.0f);
+			soundEffects.audioClipSound (13, 0.0f);
 			collider.gameObject.tag = "NotMove";
 			StaticVariables.bone1Surgery = true;
 			GameObject.Find ("circleHint3").GetComponent<Image> ().enabled = false;
@@ -303,7 +303,7 @@ public class CollisionCheck : MonoBehaviour
 		// collider removal keeps it from repeating.
 		if (collider.name == "Tool1clamp" && this.gameObject.name == "bone2" && StaticVariables.bone1Surgery) {
 		
-			MSState.audioClipSound (13, 0.0f);
+			soundEffects.audioClipSound (13, 0.0f);
 			collider.gameObject.tag = "NotMove";
 
 			Destroy (this.gameObject.GetComponent<BoxCollider2D> ());
@@ -324,7 +324,7 @@ public class CollisionCheck : MonoBehaviour
 		}
 		if (collider.name == "Tool1clamp" && this.gameObject.name == "bone3" && StaticVariables.bone2Surgery) {
 		
-			MSState.audioClipSound (13, 0.0f);
+			soundEffects.audioClipSound (13, 0.0f);
 			collider.gameObject.tag = "NotMove";
 			Destroy (this.gameObject.GetComponent<BoxCollider2D> ());
 		

@@ -7,7 +7,7 @@ public class MainMenuScript : MonoBehaviour
 {
 	public GameObject character;
 
-	private SoundEffectPlay MSState;
+	private SoundEffectPlay soundEffects;
 
 	private void Awake()
 	{
@@ -17,7 +17,7 @@ public class MainMenuScript : MonoBehaviour
 	private void Start()
 	{
 		initializeSDK();
-		MSState = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
+		soundEffects = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
 		callAds();
 		// The title pulse begins after 1 s. The ambulance swaps sprites every 0.8 s, at 0.3 s and
 		// 0.6 s into each cycle.
@@ -169,19 +169,19 @@ public class MainMenuScript : MonoBehaviour
 	public void LoadLevelSelection()
 	{
 		// Plays click sound 0 with no delay before leaving.
-		MSState.audioClipSound(0, 0f);
+		soundEffects.audioClipSound(0, 0f);
 		Application.LoadLevel("SelectionScene");
 	}
 
 	public void MoreApps()
 	{
-		MSState.audioClipSound(0, 0f);
+		soundEffects.audioClipSound(0, 0f);
 		Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
 	}
 
 	public void RateApp()
 	{
-		MSState.audioClipSound(0, 0f);
+		soundEffects.audioClipSound(0, 0f);
 		Application.OpenURL(AdNetworkID_Android.RateApp_URL);
 	}
 

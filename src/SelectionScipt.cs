@@ -8,7 +8,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 	public static int[] yPosArray = new int[]{-84,-361,-361,-361}; 
 	public static int[] xPosArrayLeft = new int[]{0,-187,-1,197}; 
 
-	SoundEffectPlay MSState;
+	SoundEffectPlay soundEffects;
 	public GameObject MovingFrame;
 	int characterNo = 1;
 	bool settingClick = true;
@@ -23,7 +23,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 	public GameObject loading;
 
 	void Start () {
-		MSState = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
+		soundEffects = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
 
 		Invoke ("TweenInstantiate", 1f);
 		Invoke ("TweenInstantiate2", 1f);
@@ -75,7 +75,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 
 	public void musicButton(RectTransform image)
 	{
-		MSState.audioClipSound (0, 0);
+		soundEffects.audioClipSound (0, 0);
 		if (PlayerPrefs.GetInt ("Music") == 0) {
 			GameObject.Find ("BackgroundMusic").GetComponent<AudioSource> ().Pause ();
 			image.gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/sound_off");
@@ -90,7 +90,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 
 	public void settingBtnClick()
 	{
-		MSState.audioClipSound (0, 0);
+		soundEffects.audioClipSound (0, 0);
 		GameObject.Find ("SettingButton").GetComponent<Button> ().interactable = false;
 		if (settingClick) {
 			settingClick = false;
@@ -138,7 +138,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 
 	public void SoundButton()
 	{
-		MSState.audioClipSound (0, 0);
+		soundEffects.audioClipSound (0, 0);
 
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			PlayerPrefs.SetInt ("Sound", 1);
@@ -149,14 +149,14 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 	public void backButton()
 	{
 		exit.StopIEnum ();
-		MSState.audioClipSound (0, 0);
+		soundEffects.audioClipSound (0, 0);
 		Destroy (GameObject.Find ("BackgroundMusic"));
 		Application.LoadLevel ("Splash");	
 	}
 	public void LoadLevel(int characterNo)
 	{
 		exit.StopIEnum ();
-		MSState.audioClipSound (0, 0);
+		soundEffects.audioClipSound (0, 0);
 		StaticVariables.CharacterSelect = characterNo;
 
 		if (characterNo == 1) {
@@ -191,7 +191,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 	/// Image Panel moves Right
 	/// </summary>
 	public void RightClicked (GameObject obj) {
-		MSState.audioClipSound (1, 0);
+		soundEffects.audioClipSound (1, 0);
 		if (StaticVariables.clickCount < 2) {
 			obj.GetComponent<Button> ().interactable = false;
 			MovingFrame.AddComponent<TweenPosition> ();
@@ -209,7 +209,7 @@ public class SelectionScipt : MonoBehaviour,IGSSInAppPurchases {
 	/// Image Panel moves left
 	/// </summary>
 	public void LefttClicked (GameObject obj) {
-		MSState.audioClipSound (1, 0);
+		soundEffects.audioClipSound (1, 0);
 		if (StaticVariables.clickCount > 0) {
 			obj.GetComponent<Button> ().interactable = false;
 			MovingFrame.AddComponent<TweenPosition> ();

@@ -10,18 +10,18 @@ using UnityEngine.UI;
 public class SplashScript : MonoBehaviour
 {
 	public GameObject playBg, play, more,rateUs,logo;
-	private SoundEffectPlay MSState;
+	private SoundEffectPlay soundEffects;
 	public Exit exit;
 	public GameObject loading;
 	/// <summary>
-	/// Order matters: MSState must be found before any button can call audioClipSound, and
+	/// Order matters: soundEffects must be found before any button can call audioClipSound, and
 	/// LogoAnimation is what eventually starts PlayBgAnimation and the button slide-ins.
 	/// </summary>
 	void Start()
 	
 	{
 		initializeSDK();
-		MSState = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();       
+		soundEffects = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();       
 		callAds();
 		StartCoroutine("LogoAnimation");
 		// One blink cycle every 3 s, first after 1 s; each cycle staggers the three eyes at 0.01
@@ -203,7 +203,7 @@ public class SplashScript : MonoBehaviour
 	public void PlayClicked()
 	{
 		exit.StopIEnum();
-		MSState.audioClipSound(4, 0);
+		soundEffects.audioClipSound(4, 0);
 		StartCoroutine(LoadSceneIE());
 	}
 
@@ -223,12 +223,12 @@ public class SplashScript : MonoBehaviour
 
 	public void MoreClicked()
 	{
-		MSState.audioClipSound(4, 0);
+		soundEffects.audioClipSound(4, 0);
 		Application.OpenURL(AdNetworkID_Android.MORE_APPS_URL);
 	}
 	public void RateClicked()
 	{
-		MSState.audioClipSound(4, 0);
+		soundEffects.audioClipSound(4, 0);
 		Application.OpenURL(AdNetworkID_Android.RateApp_URL);
 	}
 	void initializeSDK()

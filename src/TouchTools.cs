@@ -12,7 +12,7 @@ public class TouchTools : MonoBehaviour {
 	GameObject imageToMove;
 	Vector2 lastTouchPosition;
 
-	SoundEffectPlay MSState;
+	SoundEffectPlay soundEffects;
 
 	public GameObject OxygenButton, TweezerButton, CottonButton, SaniplastButton;
 	public GameObject SprayButton, InjectionButton, XrayButton, BandageButton;
@@ -33,7 +33,7 @@ public class TouchTools : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		MSState = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
+		soundEffects = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
 		
 		if (PlayerPrefs.GetInt ("Music") == 0) {
 			GameObject.Find ("SoundButton").gameObject.GetComponent<Image>().sprite = Resources.Load < Sprite >("UI/sound_on");
@@ -797,7 +797,7 @@ public class TouchTools : MonoBehaviour {
 		image.GetComponent<Image>().enabled = false;
 		image.transform.GetChild(0).GetComponent<Image>().enabled = true;
 		
-		MSState.audioClipSound (8,0f);
+		soundEffects.audioClipSound (8,0f);
 		
 		// Each tap hides a bug and counts it. On the third tap, bugTouch stops BugFinish from
 		// starting again even if more taps come in.
@@ -897,7 +897,7 @@ public class TouchTools : MonoBehaviour {
 	public void NextButtonClick(RectTransform image)
 	{
 		
-		MSState.audioClipSound (0,0f);
+		soundEffects.audioClipSound (0,0f);
 	
 		
 		image.GetComponent<Button>().interactable=false;
@@ -986,7 +986,7 @@ public class TouchTools : MonoBehaviour {
 		if(StaticVariables.dropperCollide && dropperCount<3)
 		{
 			
-			MSState.audioClipSound (14,0f);
+			soundEffects.audioClipSound (14,0f);
 			
 			dropperCount++;
 			StaticVariables.dropperCollide=false;
@@ -1030,7 +1030,7 @@ public class TouchTools : MonoBehaviour {
 	public void settingBtnClick()
 	{
 	
-		MSState.audioClipSound (0,0f);
+		soundEffects.audioClipSound (0,0f);
 		
 		// The button stays disabled until settigAnimFinish runs on the SoundButton tween. That
 		// tween finishes last (0.4 s opening, 0.6 s closing), so HomeButton's tween is also done
@@ -1081,7 +1081,7 @@ public class TouchTools : MonoBehaviour {
 
 	public void BloodPressureOkBtn()
 	{
-		MSState.audioClipSound(0,0f);
+		soundEffects.audioClipSound(0,0f);
 		GameObject.Find ("BloodPressurePopup").SetActive(false);
 		// A "HeartBeatCheck" of 1 unlocks the chest shock tool; any other value unlocks the head
 		// shock tool.
@@ -1104,7 +1104,7 @@ public class TouchTools : MonoBehaviour {
 	
 	public void musicButton(RectTransform image)
 	{
-		MSState.audioClipSound (0,0f);
+		soundEffects.audioClipSound (0,0f);
 		
 		// "Music" 0 means sound on and 1 means off. A missing key reads as 0, so sound starts on;
 		// Start uses the same mapping for the icon.
@@ -1125,7 +1125,7 @@ public class TouchTools : MonoBehaviour {
 		// LoadLevel is requested; the level load itself happens later, so the reset still comes
 		// before the next scene runs.
 		exit.StopIEnum ();
-		MSState.audioClipSound(0,0f);
+		soundEffects.audioClipSound(0,0f);
 		Application.LoadLevel("SelectionScene");
 		StaticVariables.resetAllVariables ();
 		

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class collisionDetect : MonoBehaviour {
 
-	SoundEffectPlay MSState;
+	SoundEffectPlay soundEffects;
 	public GameObject SurgeryScreen;
 	public GameObject lockScreen;
 	public GameObject ThroatScreen;
@@ -28,7 +28,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find("coinsQuantity").GetComponent<Text>().text = string.Format("{0:00}", PlayerPrefs.GetInt ("TotalCoins"));
 		// The reward graphic starts half transparent. Duration 0 applies it immediately.
 		GameObject.Find("20Coins").GetComponent<Image>().CrossFadeAlpha(0.5f, 0f, true);
-		MSState = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
+		soundEffects = GameObject.Find ("SoundEffects").GetComponent<SoundEffectPlay> ();
 	}
 	void Update()
 	{
@@ -42,7 +42,7 @@ public class collisionDetect : MonoBehaviour {
 	{
 		if (collisionObject.name == "oxygen" && this.gameObject.name == "OxygenCollider") 
 		{
-			MSState.audioClipSound (1, 0);
+			soundEffects.audioClipSound (1, 0);
 			// Used tools get the "NotMove" tag. Each finished step sets the next tool's button to
 			// "Untagged", which is how the tools are unlocked one after another.
 			GameObject.Find ("OxygenButton").tag = "NotMove";
@@ -66,7 +66,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if (collisionObject.name == "tweezer" && this.gameObject.name == "InjuryCollider1") 
 		{
-			MSState.audioClipSound (2, 0);
+			soundEffects.audioClipSound (2, 0);
 			GameObject.Find ("TweezerButton").tag = "NotMove";
 			GameObject.Find ("tweezer2").tag = "Untagged";
 			StaticVariables.sadAnimationBool = true;
@@ -100,7 +100,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if (collisionObject.name == "tweezer" && this.gameObject.name == "InjuryCollider2") 
 		{
-			MSState.audioClipSound (2, 0);
+			soundEffects.audioClipSound (2, 0);
 			GameObject.Find ("TweezerButton").tag = "NotMove";
 			GameObject.Find ("tweezer2").tag = "Untagged";
 			GameObject.Find ("Tray").GetComponent<TweenPosition> ().PlayForward ();
@@ -129,7 +129,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if (collisionObject.name == "tweezer" && this.gameObject.name == "InjuryCollider3") 
 		{
-			MSState.audioClipSound (2, 0);
+			soundEffects.audioClipSound (2, 0);
 			GameObject.Find ("TweezerButton").tag = "NotMove";
 			GameObject.Find ("tweezer2").tag = "Untagged";
 			GameObject.Find ("Tray").GetComponent<TweenPosition> ().PlayForward ();
@@ -158,7 +158,7 @@ public class collisionDetect : MonoBehaviour {
 		}  
 		else if (collisionObject.name == "tweezer" && this.gameObject.name == "InjuryCollider4") 
 		{
-			MSState.audioClipSound (2, 0);
+			soundEffects.audioClipSound (2, 0);
 			GameObject.Find ("TweezerButton").tag = "NotMove";
 			GameObject.Find ("tweezer2").tag = "Untagged";
 			GameObject.Find ("Tray").GetComponent<TweenPosition> ().PlayForward ();
@@ -344,7 +344,7 @@ public class collisionDetect : MonoBehaviour {
 		}
 		else if(collisionObject.name == "SaniPlast" && this.gameObject.name == "InjuryCollider1")
 		{
-			MSState.audioClipSound (3, 0);
+			soundEffects.audioClipSound (3, 0);
 			GameObject.Find ("ToolHint").GetComponent<Image> ().enabled = false;
 			GameObject.Find("TimerSound").GetComponent<AudioSource>().Play();
 			GameObject.Find ("SaniplastButton").tag = "NotMove";
@@ -390,7 +390,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if(collisionObject.name == "SaniPlast" && this.gameObject.name == "InjuryCollider2")
 		{
-			MSState.audioClipSound (3, 0);
+			soundEffects.audioClipSound (3, 0);
 			GameObject.Find ("ToolHint").GetComponent<Image> ().enabled = false;
 			GameObject.Find ("SaniplastButton").tag = "NotMove";
 			GameObject.Find("PlsterInjury2").GetComponent<Image>().enabled=false;
@@ -430,7 +430,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if (collisionObject.name == "SaniPlast" && this.gameObject.name == "InjuryCollider3") 
 		{
-			MSState.audioClipSound (3, 0);
+			soundEffects.audioClipSound (3, 0);
 			GameObject.Find ("ToolHint").GetComponent<Image> ().enabled = false;
 			GameObject.Find ("SaniplastButton").tag = "NotMove";
 			GameObject.Find("PlsterInjury3").GetComponent<Image>().enabled=false;
@@ -471,7 +471,7 @@ public class collisionDetect : MonoBehaviour {
 		} 
 		else if (collisionObject.name == "SaniPlast" && this.gameObject.name == "InjuryCollider4") 
 		{
-			MSState.audioClipSound (3, 0);
+			soundEffects.audioClipSound (3, 0);
 			GameObject.Find ("ToolHint").GetComponent<Image> ().enabled = false;
 			GameObject.Find ("SaniplastButton").tag = "NotMove";
 			GameObject.Find("PlsterInjury4").GetComponent<Image>().enabled=false;
@@ -636,7 +636,7 @@ public class collisionDetect : MonoBehaviour {
 		}
 		else if (collisionObject.name == "XrayScreen" && (this.gameObject.name == "SkeletonColl1" || this.gameObject.name == "SkeletonColl2" || this.gameObject.name == "SkeletonColl3")) 
 		{
-			MSState.audioClipSound (11, 0);
+			soundEffects.audioClipSound (11, 0);
 			// Destroying the X-ray collider makes the scan trigger only once, whichever skeleton
 			// collider it hit first.
 			Destroy(collisionObject.GetComponent<BoxCollider2D>());
@@ -694,7 +694,7 @@ public class collisionDetect : MonoBehaviour {
 			if (this.gameObject.name == "bandageColl1" || this.gameObject.name == "bandageColl2" || this.gameObject.name == "bandageColl3") 
 			{
 				print (collisionObject.name);
-				MSState.audioClipSound (3, 0);
+				soundEffects.audioClipSound (3, 0);
 				GameObject.Find ("TimerSound").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("BandageButton").tag = "NotMove";
 				// A higher sibling index draws the bandage over the earlier children of its
@@ -752,7 +752,7 @@ public class collisionDetect : MonoBehaviour {
 		}
 		else if(collisionObject.name == "Sthethoscope" && this.gameObject.name == "SthethColl")
 		{
-			MSState.audioClipSound (5, 0);
+			soundEffects.audioClipSound (5, 0);
 			Destroy(collisionObject.GetComponent<BoxCollider2D>());
 			GameObject.Find ("HeartBeatButton").tag="NotMove";
 			collisionObject.GetComponent<RectTransform>().anchoredPosition = this.gameObject.transform.localPosition - new Vector3(-28f, 136f, 0);
@@ -802,7 +802,7 @@ public class collisionDetect : MonoBehaviour {
 				PlayerPrefs.SetInt("UnlockCharacters", PlayerPrefs.GetInt("UnlockCharacters") + 1);
 				print("Prefs " + PlayerPrefs.GetInt("UnlockCharacters"));
 			}
-			MSState.audioClipSound (9, 0);
+			soundEffects.audioClipSound (9, 0);
 			// SpoonAnimationComplete pays the syrup step and then leaves for the final scene.
 			StartCoroutine("SpoonAnimationComplete", collisionObject.gameObject);
 		}
@@ -1125,7 +1125,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find("StarParticles").GetComponent<RectTransform>().anchoredPosition = this.gameObject.transform.localPosition - new Vector3(0f, 178f, 0);
 		GameObject.Find ("StarParticles").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("HandHint").GetComponent<Image> ().enabled = true;
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		GameObject.Find("TimerSound").GetComponent<AudioSource>().Stop();
 		Destroy(GameObject.Find("Watch").transform.GetChild(0).transform.gameObject.GetComponent<TweenRotation>());
 		GameObject.Find("Watch").GetComponent<Image>().enabled = false; 
@@ -1160,7 +1160,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find ("CottonButton").GetComponent<TweenScale>().enabled=true;
 		StartCoroutine("ButtonTweenDestroy", GameObject.Find("CottonButton"));
 
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		GameObject.Find("SaniplastButton").tag="Untagged";
 		StartCoroutine("CoinsRewardAnim",GameObject.Find("20Coins").gameObject);
 	}
@@ -1185,7 +1185,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find ("SprayButton").GetComponent<TweenScale>().enabled=true;
 		StartCoroutine("ButtonTweenDestroy", GameObject.Find("SprayButton"));
 
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		GameObject.Find("InjectionButton").tag="Untagged";
 		StartCoroutine ("CoinsRewardAnim", GameObject.Find ("20Coins").gameObject);
 	}
@@ -1208,7 +1208,7 @@ public class collisionDetect : MonoBehaviour {
 		PlayerPrefs.SetInt ("TotalCoins",PlayerPrefs.GetInt ("TotalCoins") + 20);
 		GameObject.Find ("coinsQuantity").GetComponent<Text> ().text = string.Format("{0:00}", PlayerPrefs.GetInt ("TotalCoins"));
 
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		GameObject.Find("StarParticles").GetComponent<RectTransform>().anchoredPosition = GameObject.Find("OxygenCollider").transform.localPosition - new Vector3(0f, 178f, 0);
 		GameObject.Find ("StarParticles").GetComponent<ParticleSystem> ().Play ();
 
@@ -1236,7 +1236,7 @@ public class collisionDetect : MonoBehaviour {
 		}
 		else if (StaticVariables.BrokenGlassCount==4)
 		{
-			MSState.audioClipSound (10, 0);
+			soundEffects.audioClipSound (10, 0);
 			// The injury colliders were switched off as each piece was removed. They are switched
 			// back on so the cotton step can trigger on them.
 			GameObject.Find("InjuryCollider1").GetComponent<BoxCollider2D>().enabled = true;
@@ -1281,7 +1281,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find("StarParticles").GetComponent<RectTransform>().anchoredPosition = gobject.transform.localPosition - new Vector3(16f, 197f);
 		GameObject.Find ("StarParticles").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find("TimerSound").GetComponent<AudioSource>().Stop();
-		MSState.audioClipSound (12, 0);
+		soundEffects.audioClipSound (12, 0);
 		GameObject.Find ("SaniPlast").AddComponent<TweenPosition> ();
 		GameObject.Find("SaniPlast").GetComponent<TweenPosition>().from = GameObject.Find("SaniPlast").transform.localPosition;
 		GameObject.Find ("SaniPlast").GetComponent<TweenPosition> ().to = new Vector2 (-200f, -100f);
@@ -1315,7 +1315,7 @@ public class collisionDetect : MonoBehaviour {
 			// This wait lets the 0.3 s button pop finish before the reward sound and the coin
 			// animation.
 			yield return new WaitForSeconds(0.3f);
-			MSState.audioClipSound (10, 0);
+			soundEffects.audioClipSound (10, 0);
 			GameObject.Find ("SprayButton").tag = "Untagged";
 			StartCoroutine ("CoinsRewardAnim", GameObject.Find ("20Coins").gameObject);
 		}
@@ -1343,7 +1343,7 @@ public class collisionDetect : MonoBehaviour {
 		gobject.GetComponent<TweenPosition>().duration=0.3f;
 		gobject.GetComponent<TweenPosition>().enabled=true;
 		yield return new WaitForSeconds(0.300f);
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		// The X-ray screen is deactivated, not destroyed, after its 0.3 s exit.
 		gobject.SetActive (false);
 
@@ -1387,7 +1387,7 @@ public class collisionDetect : MonoBehaviour {
 		GameObject.Find("Sthethoscope").GetComponent<TweenPosition>().duration=0.3f;
 		GameObject.Find("Sthethoscope").GetComponent<TweenPosition>().enabled=true;
 		yield return new WaitForSeconds(0.300f);
-		MSState.audioClipSound (10, 0);
+		soundEffects.audioClipSound (10, 0);
 		GameObject.Find("Sthethoscope").GetComponent<Image>().enabled=false;
 		GameObject.Find("StarParticles").GetComponent<RectTransform>().anchoredPosition = new Vector2(84f,59f);
 		GameObject.Find ("StarParticles").GetComponent<ParticleSystem> ().Play ();
