@@ -27,17 +27,17 @@ public class Ball : MonoBehaviour {
 			BreakoutGame.block=false;	
 		}
 
-		float Cvelocity = Vector3.Magnitude (GetComponent<Rigidbody> ().velocity);
+		float speed = Vector3.Magnitude (GetComponent<Rigidbody> ().velocity);
 
 		// Scales to the bound with direction kept. A speed of 600 with max 500 is divided by 1.2,
 		// giving 500.
-		if (Cvelocity > maxVelocity) {
-			float fraction = Cvelocity / maxVelocity;
+		if (speed > maxVelocity) {
+			float fraction = speed / maxVelocity;
 			GetComponent<Rigidbody> ().velocity /= fraction;
 		}
 
-		else if (Cvelocity < minVelocity) {
-			float fraction = Cvelocity / minVelocity;
+		else if (speed < minVelocity) {
+			float fraction = speed / minVelocity;
 			GetComponent<Rigidbody> ().velocity /= fraction;
 		}
 

@@ -3,13 +3,13 @@ using UnityEngine.SceneManagement;
 
 public class CaptureScreen : MonoBehaviour
 {
-    private int num;
+    private int screenshotNumber;
 
     void Start()
     {
         DontDestroyOnLoad(gameObject);
         // The counter is saved, so later runs keep numbering from where they stopped.
-        num = PlayerPrefs.GetInt("Screenshot", 1);
+        screenshotNumber = PlayerPrefs.GetInt("Screenshot", 1);
     }
 
     void Update()
@@ -17,8 +17,8 @@ public class CaptureScreen : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.K))
         {
             // A factor of 4 saves the image at four times the screen resolution.
-            Application.CaptureScreenshot("Screenshot" + num++ + ".png", 4);                   //To take Screen shot. Increase for high resolution and age
-            PlayerPrefs.SetInt("Screenshot", num);
+            Application.CaptureScreenshot("Screenshot" + screenshotNumber++ + ".png", 4);                   //To take Screen shot. Increase for high resolution and age
+            PlayerPrefs.SetInt("Screenshot", screenshotNumber);
         }
     }
 }

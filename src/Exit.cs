@@ -98,7 +98,7 @@ public class Exit : MonoBehaviour
         // When opened over the pause popup, time stays frozen while this popup closes.
         if (stopExitPopUp)
         { 
-            StartCoroutine(wait5sec());
+            StartCoroutine(waitHalfSecond());
         }
         else
         {
@@ -117,7 +117,7 @@ public class Exit : MonoBehaviour
     /// <summary>
     /// Counts real time, so it finishes while timeScale is 0; the wait is 0.5 seconds.
     /// </summary>
-    IEnumerator wait5sec()
+    IEnumerator waitHalfSecond()
     {
         float start = Time.realtimeSinceStartup;
         while (Time.realtimeSinceStartup < start + 0.5f)

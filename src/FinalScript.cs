@@ -62,10 +62,10 @@ public class FinalScript : MonoBehaviour
 	{
 		if (textAnimBool)
 		{
-			// The clock runs 8 times real time, so with wordsPerSecond at 2 GetWords gets 16 per
+			// The clock runs 8 times real time, so with wordsPerSecond at 2 GetCharacters gets 16 per
 			// second: 1 real second shows 16 characters.
 			timeElapsed += Time.deltaTime * 8f;
-			GameObject.Find("finalText").GetComponent<Text>().text = GetWords(fullText, timeElapsed * wordsPerSecond);
+			GameObject.Find("finalText").GetComponent<Text>().text = GetCharacters(fullText, timeElapsed * wordsPerSecond);
 		}
 	}
 
@@ -88,18 +88,17 @@ public class FinalScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite its name, wordCount is a character budget. For 3.5 the loop stops at i 3 and returns
-	/// the first 3 characters. When the budget outlasts the text, the end-of-speech steps run once,
-	/// guarded by nextBool, even though Update keeps calling. Empty text returns unchanged and
-	/// never ends the speech.
+	/// characterCount is a budget. For 3.5 the loop stops at i 3 and returns the first 3 characters.
+	/// When the budget outlasts the text, the end-of-speech steps run once, guarded by nextBool,
+	/// even though Update keeps calling. Empty text returns unchanged and never ends the speech.
 	/// </summary>
-	private string GetWords(string text, float wordCount)
+	private string GetCharacters(string text, float characterCount)
 	{
-		float single = wordCount;
+		float charactersLeft = characterCount;
 		for (int i = 0; i < text.Length; i++)
 		{
-			single -= 1f;
-			if (single <= 0f)
+			charactersLeft -= 1f;
+			if (charactersLeft <= 0f)
 			{
 				return text.Substring(0, i);
 			}

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class scoring : MonoBehaviour {
 
 	public static scoring SP;
-	private int x;
+	private int score;
 	private int bestScore;
 
 
@@ -20,10 +20,10 @@ public class scoring : MonoBehaviour {
 	/// </summary>
 	void Start () {
 
-		x = GameGUI.score;
+		score = GameGUI.score;
 		
-		Debug.Log ("score" + x);
-		GameObject.Find("ScoreText").GetComponent<Text>().text = x.ToString("00");
+		Debug.Log ("score" + score);
+		GameObject.Find("ScoreText").GetComponent<Text>().text = score.ToString("00");
 		GameObject.Find("HighScoreText").GetComponent<Text>().text = bestScore.ToString("00");
 
 

@@ -51,19 +51,19 @@ public class StoryScript : MonoBehaviour
         if (textAnimBool)
         {
             // The rate is deltaTime × 8 × wordsPerSecond (2), so about 16 characters appear per
-            // second; GetWords counts characters, not words.
+            // second.
             timeElapsed += Time.deltaTime * 8f;
             if (StaticVariables.CharacterSelect == 1)
             {
-                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText1, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetCharacters(fullText1, timeElapsed * wordsPerSecond);
             }
             else if (StaticVariables.CharacterSelect == 2)
             {
-                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText2, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetCharacters(fullText2, timeElapsed * wordsPerSecond);
             }
             else if (StaticVariables.CharacterSelect == 3)
             {
-                GameObject.Find("diseaseText").GetComponent<Text>().text = GetWords(fullText3, timeElapsed * wordsPerSecond);
+                GameObject.Find("diseaseText").GetComponent<Text>().text = GetCharacters(fullText3, timeElapsed * wordsPerSecond);
             }
         }
 
@@ -90,17 +90,17 @@ public class StoryScript : MonoBehaviour
 
     }
     /// <summary>
-    /// Returns the first (wordCount rounded up, minus 1) characters; for example, 3.5 gives 3
+    /// Returns the first (characterCount rounded up, minus 1) characters; for example, 3.5 gives 3
     /// characters. Zero or less gives an empty string. Once the count passes the text length, the
     /// full text is returned and the lip loop is stopped, only once, through nextBool.
     /// </summary>
-    string GetWords(string text, float wordCount)
+    string GetCharacters(string text, float characterCount)
     {
-        float tmpWordCount = wordCount;
+        float charactersLeft = characterCount;
         for (int i = 0; i < text.Length; i++)
         {
-            tmpWordCount -= 1f;
-            if (tmpWordCount <= 0)
+            charactersLeft -= 1f;
+            if (charactersLeft <= 0)
             {                
                 return text.Substring(0, i);
             }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class scoreText : MonoBehaviour {
 
 	public static scoreText SP;
-	private int x;
+	private int score;
 	private int bestScore;
 	
 	
@@ -19,8 +19,8 @@ public class scoreText : MonoBehaviour {
 
 
 	void Update () {
-		x = GameGUI.score;
-		// Shows coins, not x; "00" pads to two digits, so 7 shows as "07".
+		score = GameGUI.score;
+		// Shows coins, not score; "00" pads to two digits, so 7 shows as "07".
 		GameObject.Find("ScoreText").GetComponent<Text>().text = Playermovement.coins.ToString("00");
 	
 	}

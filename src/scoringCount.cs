@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class scoringCount : MonoBehaviour {
 
 	public static scoringCount SP;
-	private int x;
+	private int blocksHit;
 	private int bestScore;
 
 
@@ -20,9 +20,9 @@ public class scoringCount : MonoBehaviour {
 	/// </summary>
 	void Update () {
 	
-		x =BreakoutGame.blocksHit;
+		blocksHit =BreakoutGame.blocksHit;
 
-		GameObject.Find("ScoreText").GetComponent<Text>().text = x.ToString("00");
+		GameObject.Find("ScoreText").GetComponent<Text>().text = blocksHit.ToString("00");
 	
 	}
 }
